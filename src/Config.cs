@@ -13,6 +13,7 @@ namespace ChatGPT
         /// </summary>
         public static Dictionary<string, object> Data = new Dictionary<string, object>()
         {
+            { "api_url", "https://api.openai.com/v1/completions" },
             { "api_key", "YOUR-API-KEY" },
             { "model", "text-davinci-003" },
             { "temperature", 1.0 },

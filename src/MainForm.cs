@@ -126,7 +126,7 @@ namespace ChatGPT
         {
             string ApiKey = Config.GetValue("api_key").ToString();
 
-            string ApiUrl = "https://api.openai.com/v1/completions";
+            string ApiUrl = Config.GetValue("api_url").ToString();
             var httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + ApiKey);
 
