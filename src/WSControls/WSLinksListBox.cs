@@ -45,6 +45,7 @@ namespace ChatGPT.WSControls
         #region Variables #############################################################################################
         public WSLinksCollection Items = new WSLinksCollection();
         private List<Rectangle> ItemBounds = new List<Rectangle>();
+        private List<int> RequestHeights = new List<int>();
         private int Selected = -1;
 
         public int SelectedIndex
@@ -68,11 +69,13 @@ namespace ChatGPT.WSControls
         private void Measure()
         {
             ItemBounds.Clear();
+            RequestHeights.Clear();
             int Width = AutoScrollMinSize.Width, Top = 0;
             using (Graphics Graphics = CreateGraphics())
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    int Height = 8 + TextHeight(Graphics, Items[i].Request, Width) + TextHeight(Graphics, Items[i].MessageText, Width);
+                    RequestHeights.Add(TextHeight(Graphics, Items[i].Request, Width));
+                    int Height = 8 + RequestHeights[i] + TextHeight(Graphics, Items[i].MessageText, Width);
                     ItemBounds.Add(new Rectangle(0, Top, Width, Height));
                     Top += Height;
                 }
@@ -89,16 +92,17 @@ namespace ChatGPT.WSControls
         {
             base.OnPaint(e);
             e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
-            for (int i = 0; i < ItemBounds.Count; i++)
-            {
-                Rectangle Item = ItemBounds[i];
-                if (i == Selected) using (Brush Highlight = new SolidBrush(Color.FromArgb(52, 53, 65))) e.Graphics.FillRectangle(Highlight, Item);
-                e.Graphics.DrawImage(Items[i].Icon, Item.X + 4, Item.Y + 4, 16, 16);
-                RectangleF Text = new RectangleF(Item.X + 24, Item.Y + 4, Item.Width - 28, TextHeight(e.Graphics, Items[i].Request, Item.Width));
-                using (Brush Fore = new SolidBrush(ForeColor)) e.Graphics.DrawString(Items[i].Request, Font, Fore, Text);
-                Text = new RectangleF(Text.X, Text.Bottom, Text.Width, Item.Bottom - Text.Bottom);
-                e.Graphics.DrawString(Items[i].MessageText, Font, Brushes.Silver, Text);
-            }
+            using (Brush Fore = new SolidBrush(ForeColor), Highlight = new SolidBrush(Color.FromArgb(52, 53, 65)))
+                for (int i = 0; i < ItemBounds.Count; i++)
+                {
+                    Rectangle Item = ItemBounds[i];
+                    if (i == Selected) e.Graphics.FillRectangle(Highlight, Item);
+                    e.Graphics.DrawImage(Items[i].Icon, Item.X + 4, Item.Y + 4, 16, 16);
+                    RectangleF Text = new RectangleF(Item.X + 24, Item.Y + 4, Item.Width - 28, RequestHeights[i]);
+                    e.Graphics.DrawString(Items[i].Request, Font, Fore, Text);
+                    Text = new RectangleF(Text.X, Text.Bottom, Text.Width, Item.Bottom - Text.Bottom);
+                    e.Graphics.DrawString(Items[i].MessageText, Font, Brushes.Silver, Text);
+                }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
