@@ -4,10 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
-using ChatGPT.Forms;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace ChatGPT.Tests
@@ -19,7 +16,8 @@ namespace ChatGPT.Tests
     {
         private static void SaveConfig(string Json)
         {
-            Settings.Key.SetValue("config", Convert.ToBase64String(Encoding.UTF8.GetBytes(Json)));
+            Config.SetData(Json);
+            Config.SaveConfig();
         }
 
         [Fact]
@@ -44,7 +42,7 @@ namespace ChatGPT.Tests
         {
             using (Answer())
             {
-                Click(Main, "MakeRequest");
+                Find<Button>(Main, "MakeRequest").PerformClick();
                 Stopwatch Watch = Stopwatch.StartNew();
                 while (Main.IsRequesting && Watch.ElapsedMilliseconds < 20000) Application.DoEvents();
             }
