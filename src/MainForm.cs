@@ -40,8 +40,7 @@ namespace ChatGPT
             Templates.LoadTemplates();
 
             foreach (Control Control in Controls) Control.TabStop = false;
-            // The request thread writes to controls directly; this turns off the cross-thread
-            // check that would otherwise throw.
+            // The request thread changes controls only through Invoke, so this check has nothing left to catch.
             CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -75,7 +74,8 @@ namespace ChatGPT
                 return;
             }
 
-            RequestThread = new Thread(RequestOperation);
+            // A background thread ends with the window, which can then no longer take its Invoke calls.
+            RequestThread = new Thread(RequestOperation) { IsBackground = true };
             RequestThread.Start();
         }
 
@@ -83,15 +83,22 @@ namespace ChatGPT
         {
             try
             {
-                // Runs off the UI thread and blocks until the HTTP reply arrives.
-                BotText.Text = GetResponseFromOpenAI(UserText.Text.Trim()).Trim();
+                // Runs off the UI thread and blocks until the HTTP reply arrives; the controls and
+                // the history are read and changed on the UI thread through Invoke.
+                string Input = (string)Invoke(new Func<string>(() => UserText.Text.Trim()));
+                string Response = GetResponseFromOpenAI(Input).Trim();
 
-                // The history entry takes UserText before it may be cleared below.
-                if ((bool)Config.GetValue("save_history")) History.Data.Add(new Tuple<string, string>(UserText.Text, BotText.Text));
+                Invoke(new Action(() =>
+                {
+                    BotText.Text = Response;
 
-                // Saved even when nothing was added, rewriting the same list.
-                History.SaveHistory();
-                if ((bool)Config.GetValue("clear_after_request")) UserText.Clear();
+                    // The history entry takes UserText before it may be cleared below.
+                    if ((bool)Config.GetValue("save_history")) History.Data.Add(new Tuple<string, string>(UserText.Text, BotText.Text));
+
+                    // Saved even when nothing was added, rewriting the same list.
+                    History.SaveHistory();
+                    if ((bool)Config.GetValue("clear_after_request")) UserText.Clear();
+                }));
             }
             catch (Exception E)
             {
@@ -100,7 +107,7 @@ namespace ChatGPT
                 else GPTMessage.Start("ChatGPT", "Ошибка связи с ботом. Попробуйте сделать запрос немного позже или измените параметры конфигурации");
             }
             // Also reached after an error, so the button always returns to its idle label.
-            RequestActivity(false);
+            Invoke(new Action(() => RequestActivity(false)));
         }
 
         private void RequestActivity(bool Status)

@@ -70,12 +70,17 @@ namespace ChatGPT.Tests
                     SaveConfig("{\"api_url\": \"http://127.0.0.1:" + Port + "/v1/completions\", \"api_key\": \"k\", \"max_tokens\": 12}");
                     Start();
                     RichTextBox UserText = Find<RichTextBox>(Main, "UserText"), BotText = Find<RichTextBox>(Main, "BotText");
+                    bool OffUiThread = false;
+                    EventHandler Check = (s, e) => OffUiThread |= Main.InvokeRequired;
+                    UserText.TextChanged += Check;
+                    BotText.TextChanged += Check;
 
                     UserText.Text = "hello there";
                     Request();
                     Assert.Equal("hello there", BotText.Text);
                     Assert.Equal(Tuple.Create("hello there", "hello there"), History.Data[0]);
                     Assert.Equal("", UserText.Text);
+                    Assert.False(OffUiThread);
 
                     UserText.Text = "";
                     Request();
@@ -105,7 +110,10 @@ namespace ChatGPT.Tests
                 Start();
                 Find<RichTextBox>(Main, "UserText").Text = "never answered";
                 Click(Main, "MakeRequest");
-                Assert.True(Silent.Server.Poll(10000000, SelectMode.SelectRead));
+                // The request thread reads the input through the UI thread, so the wait keeps it running.
+                Stopwatch Watch = Stopwatch.StartNew();
+                while (!Silent.Pending() && Watch.ElapsedMilliseconds < 10000) Application.DoEvents();
+                Assert.True(Silent.Pending());
                 using (Silent.AcceptTcpClient())
                 {
                     Click(Main, "MakeRequest");
