@@ -134,24 +134,28 @@ namespace ChatGPT
             string ApiKey = Config.GetValue("api_key").ToString();
 
             string ApiUrl = Config.GetValue("api_url").ToString();
-            var httpClient = new HttpClient();
-            httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + ApiKey);
+            using (var httpClient = new HttpClient())
+            {
+                httpClient.DefaultRequestHeaders.Add("Authorization", "Bearer " + ApiKey);
 
-            // Settings go out as stored objects, so their JSON type follows what the config file
-            // held.
-            var requestBody = new {prompt = input, max_tokens = Config.GetValue("max_tokens"),
-                                   temperature = Config.GetValue("temperature"),
-                                   model = Config.GetValue("model") };
-            var content = new StringContent(JsonConvert.SerializeObject(requestBody), System.Text.Encoding.UTF8, "application/json");
+                // Settings go out as stored objects, so their JSON type follows what the config file
+                // held.
+                var requestBody = new {prompt = input, max_tokens = Config.GetValue("max_tokens"),
+                                       temperature = Config.GetValue("temperature"),
+                                       model = Config.GetValue("model") };
+                var content = new StringContent(JsonConvert.SerializeObject(requestBody), System.Text.Encoding.UTF8, "application/json");
 
-            // .Result blocks this thread; errors surface wrapped in AggregateException.
-            var response = httpClient.PostAsync(ApiUrl, content).Result;
-            var responseString = response.Content.ReadAsStringAsync().Result;
+                // .Result blocks this thread; errors surface wrapped in AggregateException.
+                using (var response = httpClient.PostAsync(ApiUrl, content).Result)
+                {
+                    var responseString = response.Content.ReadAsStringAsync().Result;
 
-            dynamic data = JsonConvert.DeserializeObject(responseString);
+                    dynamic data = JsonConvert.DeserializeObject(responseString);
 
-            // An error reply has no "choices", so this throws and the caller reports a failure.
-            return data.choices[0].text;
+                    // An error reply has no "choices", so this throws and the caller reports a failure.
+                    return data.choices[0].text;
+                }
+            }
         }
 
         private void Clear_Click(Object sender, EventArgs e)
