@@ -168,18 +168,20 @@ namespace ChatGPT
             // Writes current settings to the registry before the editor opens.
             Config.SaveConfig();
 
-            ConfigForm Form = new ConfigForm();
-
-            Form.ConfigText.Text = Config.ReadConfig();
-            Form.ShowDialog();
+            using (ConfigForm Form = new ConfigForm())
+            {
+                Form.ConfigText.Text = Config.ReadConfig();
+                Form.ShowDialog();
+            }
         }
 
         private void History_Click(Object sender, EventArgs e)
         {
-            HistoryForm Form = new HistoryForm();
-
-            foreach (Tuple<string, string> Tuple in History.Data) Form.HistoryListBox.Items.Add(new WSParseLinksArgs(new Bitmap(global::ChatGPT.Properties.Resources.Icon, 16, 16), Tuple.Item1, Tuple.Item2));
-            Form.ShowDialog();
+            using (HistoryForm Form = new HistoryForm())
+            {
+                foreach (Tuple<string, string> Tuple in History.Data) Form.HistoryListBox.Items.Add(new WSParseLinksArgs(new Bitmap(global::ChatGPT.Properties.Resources.Icon, 16, 16), Tuple.Item1, Tuple.Item2));
+                Form.ShowDialog();
+            }
         }
 
         private void Copy_Click(object sender, EventArgs e)
@@ -200,10 +202,11 @@ namespace ChatGPT
         {
             if (!IsRequesting)
             {
-                TemplatesForm Form = new TemplatesForm(this);
-
-                foreach (string Template in Templates.Data) Form.TemplatesListBox.Items.Add(Template);
-                Form.ShowDialog();
+                using (TemplatesForm Form = new TemplatesForm(this))
+                {
+                    foreach (string Template in Templates.Data) Form.TemplatesListBox.Items.Add(Template);
+                    Form.ShowDialog();
+                }
             }
         }
 
